@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class LeaderboardAndroid : LeaderboardManager {
+
+
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+
+}
