@@ -32,7 +32,7 @@ public class LeaderboardManager : MonoBehaviour {
 			if(BlitzFriendsScore == 0 && MainGame.instance.gameMode == 0){
 				GameUI.instance.topFriendNameText.text = "YOUR BEST";
 				GameUI.instance.topFriendScoreText.text = PlayerPrefs.GetInt("BlitzHighScore" , 0).ToString();
-			}else{
+			}else if(MainGame.instance.gameMode == 0){
 				// The default name is shown as it is, without the "'s SCORE" suffix.
 				if (BlitzFriendsName.Equals("High Score")){
 					GameUI.instance.topFriendNameText.text = BlitzFriendsName;
@@ -46,7 +46,7 @@ public class LeaderboardManager : MonoBehaviour {
 				GameUI.instance.topFriendNameText.text = "YOUR BEST";
 				GameUI.instance.topFriendScoreText.text = PlayerPrefs.GetInt("TimeAttackHighScore" , 0).ToString();
 				
-			}else{
+			}else if(MainGame.instance.gameMode == 1){
 				if (timeAttackFriendsName.Equals("High Score")){
 					GameUI.instance.topFriendNameText.text = timeAttackFriendsName;
 				}else{
