@@ -50,6 +50,7 @@ public static class Host
 			}
 			return;
 		}
+		// The tile prefab, kept out of the scene.
 		GameObject square = new GameObject("Square");
 		square.AddComponent<SpriteRenderer>();
 		square.AddComponent<BoxCollider2D>();
