@@ -28,6 +28,7 @@ public class BlockScale : MonoBehaviour
 	{
 		float time = 1f;
 		
+		Color logoImgCol = this.logoTxt1.color;
 		Color logoTxtCol = this.logoTxt2.color;
 		this.logoTxt1.color = Color.clear;
 		this.logoTxt2.color = Color.clear;
@@ -46,10 +47,11 @@ public class BlockScale : MonoBehaviour
 		T = 0f;
 		while (T < time)
 		{
-			this.logoTxt1.color = Color.Lerp(Color.clear, logoTxtCol, T / time);
+			this.logoTxt1.color = Color.Lerp(Color.clear, logoImgCol, T / time);
 			yield return null;
 			T = T + Time.deltaTime;
 		}
+		this.logoTxt1.color = logoImgCol;
 
 	
 		T = 0f;
@@ -59,6 +61,7 @@ public class BlockScale : MonoBehaviour
 			yield return null;
 			T = T + Time.deltaTime;
 		}
+		this.logoTxt2.color = logoTxtCol;
 
 		// Play button fades over two seconds, to white rather than its starting colour.
 		time = 2f;
@@ -71,6 +74,8 @@ public class BlockScale : MonoBehaviour
 			yield return null;
 			T = T + Time.deltaTime;
 		}
+		playBtn.image.color = Color.white;
+		playTxt.color = playTxtCol;
 
 	}
 	

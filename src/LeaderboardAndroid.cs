@@ -5,8 +5,8 @@ public class LeaderboardAndroid : LeaderboardManager {
 
 
 	// Use this for initialization
-	void Start () {
-	
+	protected override void Start () {
+		base.Start ();
 	}
 	
 

@@ -13,7 +13,7 @@ public class LeaderboardManager : MonoBehaviour {
 	private static bool IsInited = false;
 	
 	// Use this for initialization
-	void Start () {
+	protected virtual void Start () {
 		
 		// When connecting on start, the cached friend names and scores are not loaded from
 		// PlayerPrefs.

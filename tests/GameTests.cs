@@ -181,12 +181,16 @@ public class GameTests
 		Assert.Equal(score, GameUI.instance.topFriendScoreText.text);
 	}
 
-	[Fact]
-	public void LeaderboardConnectsOnceAndOpensTheAndroidBoard()
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void LeaderboardConnectsOnceAndOpensTheAndroidBoard(bool leaderboardAndroid)
 	{
 		GooglePlayConnection.state = GPConnectionState.STATE_DISCONNECTED;
 		Load(2, false);
-		((LeaderboardManager)Object.FindObjectOfType(typeof(LeaderboardManager))).connectOnStart = true;
+		LeaderboardManager manager = (LeaderboardManager)Object.FindObjectOfType(typeof(LeaderboardManager));
+		if (leaderboardAndroid) manager = new GameObject("LeaderboardAndroid").AddComponent<LeaderboardAndroid>();
+		manager.connectOnStart = true;
 		Engine.Frame();
 		Assert.Equal(GPConnectionState.STATE_CONNECTED, GooglePlayConnection.state);
 
