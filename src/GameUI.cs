@@ -49,23 +49,23 @@ public class GameUI : MonoBehaviour {
 
 		// Font sizes scale with screen height so text keeps its proportions on any device; at 1920
 		// px high this gives 1920 * 0.09 = 172.8, rounded to 173.
-		topTitle.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.09f);
-		topScoreText.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.2f);
+		topTitle.fontSize = Mathf.RoundToInt(Screen.height * 0.09f);
+		topScoreText.fontSize = Mathf.RoundToInt(Screen.height * 0.2f);
 
-		topTimeLabelText.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.025f);
-		topTimeText.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.025f);
-		topFriendNameText.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.025f);
-		topFriendScoreText.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.025f);
-		bottomHighScoreText.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.05f);
-		bottomHighScoreTextLabel.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.025f);
-		bottomPlayerScoreText.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.05f);
-		bottomPlayerScoreTextLabel.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.025f);
+		topTimeLabelText.fontSize = Mathf.RoundToInt(Screen.height * 0.025f);
+		topTimeText.fontSize = Mathf.RoundToInt(Screen.height * 0.025f);
+		topFriendNameText.fontSize = Mathf.RoundToInt(Screen.height * 0.025f);
+		topFriendScoreText.fontSize = Mathf.RoundToInt(Screen.height * 0.025f);
+		bottomHighScoreText.fontSize = Mathf.RoundToInt(Screen.height * 0.05f);
+		bottomHighScoreTextLabel.fontSize = Mathf.RoundToInt(Screen.height * 0.025f);
+		bottomPlayerScoreText.fontSize = Mathf.RoundToInt(Screen.height * 0.05f);
+		bottomPlayerScoreTextLabel.fontSize = Mathf.RoundToInt(Screen.height * 0.025f);
 
 		// Start always shows the blitz high score, whatever mode is selected.
 		bottomHighScoreText.text = MainGame.instance.blitzHighScore.ToString ();
 
-		startTextBlitz.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.03f);
-		startTextTimeAttack.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.03f);
+		startTextBlitz.fontSize = Mathf.RoundToInt(Screen.height * 0.03f);
+		startTextTimeAttack.fontSize = Mathf.RoundToInt(Screen.height * 0.03f);
 	}
 	
 	// Update is called once per frame
@@ -113,7 +113,7 @@ public class GameUI : MonoBehaviour {
 		topTitleImage.rectTransform.anchorMax = new Vector2(1,1);
 		topTitleImage.rectTransform.offsetMin = new Vector2(0,0);
 		topTitleImage.rectTransform.offsetMax = new Vector2(0,0);
-		topTitle.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.045f);
+		topTitle.fontSize = Mathf.RoundToInt(Screen.height * 0.045f);
 		topTitle.rectTransform.offsetMin = new Vector2(0,0);
 		topTitle.rectTransform.offsetMax = new Vector2(0,0);
 	}
@@ -127,7 +127,7 @@ public class GameUI : MonoBehaviour {
 		topTitleImage.rectTransform.anchorMax = new Vector2(1,1);
 		topTitleImage.rectTransform.offsetMin = new Vector2(0,0);
 		topTitleImage.rectTransform.offsetMax = new Vector2(0,0);
-		topTitle.fontSize = (int)Mathf.RoundToInt(Screen.height * 0.09f);		
+		topTitle.fontSize = Mathf.RoundToInt(Screen.height * 0.09f);		
 		topTitle.rectTransform.offsetMin = new Vector2(0,0);
 		topTitle.rectTransform.offsetMax = new Vector2(0,0);
 	}
