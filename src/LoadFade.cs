@@ -26,7 +26,7 @@ public class LoadFade : MonoBehaviour {
 		}
 
 		T = 0.0f;
-		while (T < 2.0f){
+		while (T < Amount){
 			yield return null;
 			T +=Time.deltaTime;
 		}
