@@ -79,16 +79,16 @@ public class GenorateGrid : MonoBehaviour {
 
 
 		// 60 pixels at 160 dpi, scaled by density; at 320 dpi this is 120 px.
-		float mypixInch = 60.0f * (Screen.dpi / 160.0f);
+		float marginPixels = 60.0f * (Screen.dpi / 160.0f);
 		// This is world units per screen pixel, e.g. 5 * 2 / 1920 = 0.0052, so multiplying by a
 		// pixel count gives world units.
-		float pixelsPerUnit = camera.orthographicSize * 2 / camera.pixelHeight; 
+		float unitsPerPixel = camera.orthographicSize * 2 / camera.pixelHeight; 
 
 		float viewSize = Camera.main.ViewportToWorldPoint(new Vector3 (0.0f, 0.75f, 0.0f)).y;
 
 		// The usable height is the world y at 75% of the viewport, less 2% and the pixel margin,
 		// split over 10 rows.
-		float finalsize = (viewSize - viewSize* 0.02f -  pixelsPerUnit * mypixInch) / 10;
+		float finalsize = (viewSize - viewSize* 0.02f -  unitsPerPixel * marginPixels) / 10;
 		float finalgridsize = 4.0f * finalsize;
 		// On narrow screens the tile size is capped by the width instead; with size 5 and aspect
 		// 0.5625 it becomes 2.8125 / 4 = 0.703.
@@ -98,10 +98,10 @@ public class GenorateGrid : MonoBehaviour {
 		}
 		Vector3 newScale = new Vector3 (finalsize, finalsize, finalsize);
 		gridParent.transform.localScale = newScale;
-		float ypos = Camera.main.ViewportToWorldPoint(new Vector3 (0.5f, 0.0f, 0.0f)).x;
-		// ypos holds the world x of the screen centre; y lifts the grid by five scaled rows plus
+		float xpos = Camera.main.ViewportToWorldPoint(new Vector3 (0.5f, 0.0f, 0.0f)).x;
+		// xpos is the world x of the screen centre; y lifts the grid by five scaled rows plus
 		// the margin.
-		Vector3 newPos = new Vector3(ypos ,5.0f*finalsize+ pixelsPerUnit * mypixInch, 0);
+		Vector3 newPos = new Vector3(xpos ,5.0f*finalsize+ unitsPerPixel * marginPixels, 0);
 		gridParent.transform.position = newPos;
 		// MainGame keeps the start position and scale of the grid.
 		MainGame.instance.gridStartX = gridParent.transform.position.x;
