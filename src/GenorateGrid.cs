@@ -209,8 +209,8 @@ public class GenorateGrid : MonoBehaviour {
 		{
 			// The minimum shade of 0.2 keeps every other tile visibly lighter than the black
 			// target.
-			float chance = Random.Range(0.2f, 1.0f);
-			Color regu = new Color (chance, chance, chance);
+			float shade = Random.Range(0.2f, 1.0f);
+			Color regu = new Color (shade, shade, shade);
 			i.GetComponent<SpriteRenderer> ().color = regu;
 		}
 	}
@@ -239,8 +239,8 @@ public class GenorateGrid : MonoBehaviour {
 	{
 		for(int i =0; i<amt; i++){
 			GameObject graySquare = mySquares[Random.Range(0, gridWidth * gridHeight)];
-			float chance = Random.Range(0.2f, 1.0f);
-			Color regu = new Color (chance, chance, chance);
+			float shade = Random.Range(0.2f, 1.0f);
+			Color regu = new Color (shade, shade, shade);
 			graySquare.GetComponent<SpriteRenderer> ().color = regu;
 		}
 	}
@@ -249,7 +249,7 @@ public class GenorateGrid : MonoBehaviour {
 	{
 		for(int i =0; i<amt; i++){
 			GameObject normSquare = mySquares[Random.Range(0, gridWidth * gridHeight)];
-			float chance = Random.Range(0.2f, 1.0f);
+			float shade = Random.Range(0.2f, 1.0f);
 			Color regu = new Color (Random.Range(0.2f, 1.0f)
 			                        , Random.Range(0.2f, 1.0f)
 			                        ,Random.Range(0.2f, 1.0f));
